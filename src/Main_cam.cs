@@ -1002,64 +1002,64 @@ public class Main_cam : MonoBehaviour
 		{
 		UI_target = GameObject.Find("lvl1_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl1_stars;
+		yourSprite.spriteName = "stars"+saves.lvl7_stars;
 		UI_target = GameObject.Find("lvl2_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl2_stars;
+		yourSprite.spriteName = "stars"+saves.lvl8_stars;
 		UI_target = GameObject.Find("lvl3_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl3_stars;
+		yourSprite.spriteName = "stars"+saves.lvl9_stars;
 		UI_target = GameObject.Find("lvl4_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl4_stars;
+		yourSprite.spriteName = "stars"+saves.lvl10_stars;
 		UI_target = GameObject.Find("lvl5_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl5_stars;
+		yourSprite.spriteName = "stars"+saves.lvl11_stars;
 		UI_target = GameObject.Find("lvl6_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl6_stars;
+		yourSprite.spriteName = "stars"+saves.lvl12_stars;
 		}
 		if(world==3)
 		{
 		UI_target = GameObject.Find("lvl1_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl1_stars;
+		yourSprite.spriteName = "stars"+saves.lvl13_stars;
 		UI_target = GameObject.Find("lvl2_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl2_stars;
+		yourSprite.spriteName = "stars"+saves.lvl14_stars;
 		UI_target = GameObject.Find("lvl3_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl3_stars;
+		yourSprite.spriteName = "stars"+saves.lvl15_stars;
 		UI_target = GameObject.Find("lvl4_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl4_stars;
+		yourSprite.spriteName = "stars"+saves.lvl16_stars;
 		UI_target = GameObject.Find("lvl5_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl5_stars;
+		yourSprite.spriteName = "stars"+saves.lvl17_stars;
 		UI_target = GameObject.Find("lvl6_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl6_stars;
+		yourSprite.spriteName = "stars"+saves.lvl18_stars;
 		}
 		if(world==4)
 		{
 		UI_target = GameObject.Find("lvl1_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl1_stars;
+		yourSprite.spriteName = "stars"+saves.lvl19_stars;
 		UI_target = GameObject.Find("lvl2_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl2_stars;
+		yourSprite.spriteName = "stars"+saves.lvl20_stars;
 		UI_target = GameObject.Find("lvl3_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl3_stars;
+		yourSprite.spriteName = "stars"+saves.lvl21_stars;
 		UI_target = GameObject.Find("lvl4_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl4_stars;
+		yourSprite.spriteName = "stars"+saves.lvl22_stars;
 		UI_target = GameObject.Find("lvl5_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl5_stars;
+		yourSprite.spriteName = "stars"+saves.lvl23_stars;
 		UI_target = GameObject.Find("lvl6_stars");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		yourSprite.spriteName = "stars"+saves.lvl6_stars;
+		yourSprite.spriteName = "stars"+saves.lvl24_stars;
 		}
 		}
 		}

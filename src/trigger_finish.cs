@@ -80,9 +80,9 @@ public class trigger_finish : MonoBehaviour {
 					if(hit.transform.name=="next_btn")
 					{	
 						saves.lvl_num = saves.lvl_num+1;
-						// Advances the saved level number, then loads the scene two build indices
-						// ahead.
-						Application.LoadLevel(Application.loadedLevel+2);
+						// Advances the saved level number, then loads that level's scene: level N is
+						// scene N + 1, as Main_cam.init_loading loads it.
+						Application.LoadLevel(saves.lvl_num+1);
 					}
 					if(hit.transform.name=="ads_btn")
 					{

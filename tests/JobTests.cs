@@ -71,12 +71,15 @@ public class JobTests {
 	[Fact]
 	public void AWorldShowsItsLevelsStarsAndALevelButtonLoadsThatLevel() {
 		PlayerPrefs.SetInt("l2_s", 2);
+		PlayerPrefs.SetInt("l14_s", 3);
 		Game.Start(output);
 		Do("wait 6", "click Play_btn", "click map_1");
 		Assert.Equal(new[] { "stars0", "stars2", "lvl_btn" }, new[] { Sprite("lvl1_stars"), Sprite("lvl2_stars"), Sprite("b_l6") });
+		Do("click Menu_btn", "click map_3");
+		Assert.Equal(new[] { "stars0", "stars3" }, new[] { Sprite("lvl1_stars"), Sprite("lvl2_stars") });
 		Do("click btn_lvl2");
-		Assert.Equal(2, Saves().lvl_num);
-		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(14, Saves().lvl_num);
+		Assert.Equal(15, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -164,7 +167,7 @@ public class JobTests {
 		Assert.Equal(2, Printed("Loaded scene 4"));
 		Assert.Equal("NONE", Sprite("next_s"));
 		Do("drive finish trigger", "click next_btn");
-		Assert.Equal(4, Saves().lvl_num);
+		Assert.Equal(new[] { 5, 4 }, new[] { Application.loadedLevel, Saves().lvl_num });
 	}
 
 	[Fact]
