@@ -30,16 +30,15 @@ public static class Game {
 	/// <summary>Carries out one command; false when it is quit.</summary>
 	public static bool Do(string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		string rest = string.Join(" ", words.Skip(1));
-		float seconds;
+		float seconds = words.Length == 2 ? Number(words[1]) : float.NaN;
 		if (words.Length == 0) {
-		} else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+		} else if (words[0] == "wait" && !float.IsNaN(seconds)) {
 			for (int frame = 0; frame < Math.Round(seconds / Time.deltaTime); frame++)
 				Engine.Frame();
 		} else if (words[0] == "click" && (words.Length == 2 || words.Length == 4)) {
 			Click(words[1], words.Length == 4 ? Number(words[2]) : 0.5f, words.Length == 4 ? Number(words[3]) : 0.5f);
 		} else if (words[0] == "drive" && words.Length > 1) {
-			Drive(rest);
+			Drive(string.Join(" ", words.Skip(1)));
 		} else if (words[0] == "crash" && words.Length == 1) {
 			Drive(null);
 		} else if (words[0] == "show" && words.Length == 1) {
