@@ -101,7 +101,7 @@ public static class Game {
 			if (o.camera != null || o.name == "bike" || o.name == "spinner")
 				output.WriteLine(o.name + " at " + o.transform.position + " turned " + o.transform.rotation.eulerAngles);
 		}
-		output.WriteLine("quality " + QualitySettings.names[QualitySettings.GetQualityLevel()]);
+		output.WriteLine("quality " + QualitySettings.names[QualitySettings.GetQualityLevel()] + ", volume " + AudioListener.volume);
 		foreach (string label in Engine.Labels)
 			output.WriteLine("label " + label);
 	}

@@ -70,6 +70,7 @@ public class Main_cam : MonoBehaviour
 		
 		// Restores the saved rider texture. The saved index has to be in range of materials.
 		Char_target.renderer.material=materials[saves.texture_model];
+		index=saves.texture_model;
 	}
 	
 	/// <summary>
@@ -585,7 +586,7 @@ public class Main_cam : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Applies the quality choice and updates the quality and sound buttons. qual 1, 2 and 3 select
+	/// Applies the quality and sound choices and updates their buttons. qual 1, 2 and 3 select
 	/// Unity quality indices 5, 3 and 0, so the project's quality list needs at least six entries.
 	/// </summary>
 	private void update_settings()
@@ -615,10 +616,12 @@ public class Main_cam : MonoBehaviour
 		if(sounds)
 		{
 		yourSprite.spriteName = "m_on";
+		AudioListener.volume = 1f;
 		}
 		else
 		{
 		yourSprite.spriteName = "m_off";
+		AudioListener.volume = 0f;
 		}
 	}
 	

@@ -447,6 +447,11 @@ public static class PlayerPrefs {
 	}
 }
 
+/// <summary>Only the master volume, 0 to 1; nothing plays sound here.</summary>
+public static class AudioListener {
+	public static float volume = 1f;
+}
+
 public static class QualitySettings {
 	private static int level = 5;
 
@@ -490,6 +495,7 @@ public static class Engine {
 		Time.time = 0;
 		Input.pressed = false;
 		QualitySettings.SetQualityLevel(5);
+		AudioListener.volume = 1f;
 		PlayerPrefs.Forget();
 	}
 

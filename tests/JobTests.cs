@@ -112,9 +112,9 @@ public class JobTests {
 		Do("click Quality_btn");
 		Assert.Equal(new object[] { 0, "q_fast" }, new object[] { QualitySettings.GetQualityLevel(), Sprite("qu_btn") });
 		Do("click Quality_btn", "click Sounds_btn");
-		Assert.Equal(new object[] { 5, "q_fantastic", "m_off" }, new object[] { QualitySettings.GetQualityLevel(), Sprite("qu_btn"), Sprite("so_btn") });
+		Assert.Equal(new object[] { 5, "q_fantastic", "m_off", 0f }, new object[] { QualitySettings.GetQualityLevel(), Sprite("qu_btn"), Sprite("so_btn"), AudioListener.volume });
 		Do("click Sounds_btn");
-		Assert.Equal("m_on", Sprite("so_btn"));
+		Assert.Equal(new object[] { "m_on", 1f }, new object[] { Sprite("so_btn"), AudioListener.volume });
 	}
 
 	[Fact]
