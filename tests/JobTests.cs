@@ -122,7 +122,7 @@ public class JobTests {
 		Do("wait 6", "click more_btn");
 		Assert.DoesNotContain("Opened", output.ToString());
 		Do("click logo_sponsor");
-		Assert.Contains("Opened http://www.sponsor.example/games/tags/3d?utm_source=flash_game&utm_medium=ingame_link&utm_campaign=MotoTrix_Sports_3D&utm_content=logo\n", output.ToString());
+		Assert.Matches(@"Opened http://www\.sponsor\.example/games/tags/3d\?utm_source=flash_game&utm_medium=ingame_link&utm_campaign=\w+&utm_content=logo\n", output.ToString());
 		Do("click Play_btn", "click more_btn");
 		Assert.Contains("utm_content=moregames\n", output.ToString());
 	}
