@@ -1220,7 +1220,6 @@ public class Main_cam : MonoBehaviour
 		if(hit.transform.name=="co_btn")
 		{
 			Renderer Bike_renderer = hit.collider.renderer;
-			MeshCollider Bike_collider = hit.collider as MeshCollider;
 			 Texture2D MainTexture = (Texture2D)Bike_renderer.material.mainTexture;
 			 
 			 // UV runs from 0 to 1 and is scaled to pixels. Example: UV (0.5, 0.25) on a 256x256

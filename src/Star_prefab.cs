@@ -17,11 +17,7 @@ public class Star_prefab : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		Vector3 pos;
-		
-		
-		pos = new Vector3(this.transform.position.x, this.transform.position.y,this.transform.position.z);
-		Instantiate(particles,pos, Quaternion.identity);
+		Instantiate(particles,this.transform.position, Quaternion.identity);
 		
 		// The star stays in the scene but can no longer trigger, so one star is counted only once.
 		this.transform.collider.enabled = false;

@@ -65,7 +65,7 @@ public class trigger_finish : MonoBehaviour {
 			failed=true;
 		}
 		
-		Camera cam = (Camera)GameObject.Find("UICamera").camera;
+		Camera cam = GameObject.Find("UICamera").camera;
 		RaycastHit hit;
 		Ray ray = cam.ScreenPointToRay(Input.mousePosition);
         if (Input.GetMouseButtonDown(0))
