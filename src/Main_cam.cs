@@ -31,15 +31,15 @@ public class Main_cam : MonoBehaviour
 	/// </summary>
 	public Material[] materials;
 	/// <summary>
-	/// Bike-part materials, indexed by index2 (0..5). Part colours are written into these shared
+	/// Bike-part materials, indexed by part_index (0..5). Part colours are written into these shared
 	/// materials, so it needs at least six entries.
 	/// </summary>
 	public Material[] materials2;
-	private int index = 0;
+	private int texture_index = 0;
 	/// <summary>
 	/// Selected bike part, 0..5, shown as sprites "p1".."p6".
 	/// </summary>
-	private int index2 = 0;
+	private int part_index = 0;
 	public int cam_pos = 1;
 	/// <summary>
 	/// Quality choice, 1..3. update_settings maps it to a Unity quality level.
@@ -70,7 +70,7 @@ public class Main_cam : MonoBehaviour
 		
 		// Restores the saved rider texture. The saved index has to be in range of materials.
 		Char_target.renderer.material=materials[saves.texture_model];
-		index=saves.texture_model;
+		texture_index=saves.texture_model;
 	}
 	
 	/// <summary>
@@ -471,21 +471,21 @@ public class Main_cam : MonoBehaviour
 	
 	/// <summary>
 	/// Works only on the customise screen and wraps the rider texture back to 0 after the last one.
-	/// With an empty materials array, index goes to 0 and change_model_texture returns early.
+	/// With an empty materials array, texture_index goes to 0 and change_model_texture returns early.
 	/// </summary>
 	private void change_fun()
 	{
 		if(cam_pos==3)
 		{
-		if(index<materials.Length-1)
+		if(texture_index<materials.Length-1)
 		{
-		index+=1;
-		change_model_texture(index);
+		texture_index+=1;
+		change_model_texture(texture_index);
 		}
 		else
 		{
-		index=0;
-		change_model_texture(index);
+		texture_index=0;
+		change_model_texture(texture_index);
 		}
 		}
 	}
@@ -508,13 +508,13 @@ public class Main_cam : MonoBehaviour
 	{
 		if(cam_pos==3)
 		{
-		if(index2<5)
+		if(part_index<5)
 		{
-		index2+=1;
+		part_index+=1;
 		}
 		else
 		{
-		index2=0;
+		part_index=0;
 		}
 		update_parts_btns();
 		}
@@ -527,13 +527,13 @@ public class Main_cam : MonoBehaviour
 	{
 		if(cam_pos==3)
 		{
-		if(index2!=0)
+		if(part_index!=0)
 		{
-		index2-=1;
+		part_index-=1;
 		}
 		else
 		{
-		index2=5;
+		part_index=5;
 		}
 		update_parts_btns();
 		}
@@ -581,8 +581,8 @@ public class Main_cam : MonoBehaviour
 	{
 		UI_target = GameObject.Find("Parts");
 		yourSprite = UI_target.GetComponent<UISprite>();
-		// Sprite names are 1-based: index2 0 shows "p1".
-		yourSprite.spriteName = "p"+(index2+1);
+		// Sprite names are 1-based: part_index 0 shows "p1".
+		yourSprite.spriteName = "p"+(part_index+1);
 	}
 	
 	/// <summary>
@@ -1093,7 +1093,7 @@ public class Main_cam : MonoBehaviour
 		UI_target = GameObject.Find("Parts");
 		yourSprite = UI_target.GetComponent<UISprite>();
 		// Shows the currently selected part when entering the customise screen.
-		yourSprite.spriteName = "p"+(index2+1);
+		yourSprite.spriteName = "p"+(part_index+1);
 		UI_target = GameObject.Find("lvl_background");
 		yourSprite = UI_target.GetComponent<UISprite>();
 		yourSprite.spriteName = "NONE";
@@ -1230,7 +1230,7 @@ public class Main_cam : MonoBehaviour
 			 Color pickedColor = MainTexture.GetPixel((int)pixelUV.x,(int)pixelUV.y);
 			 // Writes to the shared material, so every renderer using that part's material changes
 			 // colour.
-			 materials2[index2].color=pickedColor;
+			 materials2[part_index].color=pickedColor;
 		}
 		}
 	}

@@ -6,7 +6,7 @@ public class trigger_finish : MonoBehaviour {
 	
 	private GameObject UI_target;
 	public int rand;
-	private bool triger;
+	private bool triggered;
 	
 	public bool failed;
 	
@@ -112,10 +112,10 @@ public class trigger_finish : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		// The triger flag keeps a second contact from saving progress again.
-		if(other.name=="finish trigger" && !triger)
+		// The triggered flag keeps a second contact from saving progress again.
+		if(other.name=="finish trigger" && !triggered)
 		{
-					triger =true;
+					triggered =true;
 					saves.fin = true;
 					UI_target = GameObject.Find("next_s");
 					yourSprite = UI_target.GetComponent<UISprite>();
