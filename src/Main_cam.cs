@@ -138,14 +138,14 @@ public class Main_cam : MonoBehaviour
 	void check_btns()
 	{
 		// World-space camera. Only the sponsor logo in the 3D scene is checked here.
-		Camera cam2 = GameObject.Find("Camera").camera;
-		RaycastHit hit2;
-		Ray ray2 = cam2.ScreenPointToRay(Input.mousePosition);
+		Camera world_cam = GameObject.Find("Camera").camera;
+		RaycastHit world_hit;
+		Ray world_ray = world_cam.ScreenPointToRay(Input.mousePosition);
 		if(Input.GetMouseButtonDown(0))
 		{
-			if(Physics.Raycast(ray2, out hit2))
+			if(Physics.Raycast(world_ray, out world_hit))
 			{
-			if(hit2.transform.name=="logo_sponsor")
+			if(world_hit.transform.name=="logo_sponsor")
 			{
 			Application.OpenURL("http://www.sponsor.example/games/tags/3d?utm_source=flash_game&utm_medium=ingame_link&utm_campaign=MotoTrix_Sports_3D&utm_content=logo");
 			}
@@ -224,17 +224,17 @@ public class Main_cam : MonoBehaviour
 	
 	//lvl btns
 	
-	Camera cam3 = GameObject.Find("UICamera3").camera;
-		RaycastHit hit3;
-		Ray ray3 = cam3.ScreenPointToRay(Input.mousePosition);
+	Camera levels_cam = GameObject.Find("UICamera3").camera;
+		RaycastHit levels_hit;
+		Ray levels_ray = levels_cam.ScreenPointToRay(Input.mousePosition);
 		if(Input.GetMouseButtonDown(0))
 		{
-			if(Physics.Raycast(ray3, out hit3))
+			if(Physics.Raycast(levels_ray, out levels_hit))
 			{
 			
 				if(levels_view)
 				{
-				if(hit3.transform.name=="btn_lvl1")
+				if(levels_hit.transform.name=="btn_lvl1")
 				{
 					// Level number = (world - 1) * 6 + button. Example: world 3, btn_lvl2 gives
 					// 14. With a world outside 1..4, lvl_num keeps its previous value.
@@ -257,7 +257,7 @@ public class Main_cam : MonoBehaviour
 				init_loading();
 				}
 				
-				if(hit3.transform.name=="btn_lvl2")
+				if(levels_hit.transform.name=="btn_lvl2")
 				{
 					if(world==1)
 					{
@@ -277,7 +277,7 @@ public class Main_cam : MonoBehaviour
 					}
 				init_loading();
 				}
-				if(hit3.transform.name=="btn_lvl3")
+				if(levels_hit.transform.name=="btn_lvl3")
 				{
 					if(world==1)
 					{
@@ -297,7 +297,7 @@ public class Main_cam : MonoBehaviour
 					}
 				init_loading();
 				}
-				if(hit3.transform.name=="btn_lvl4")
+				if(levels_hit.transform.name=="btn_lvl4")
 				{
 					if(world==1)
 					{
@@ -317,7 +317,7 @@ public class Main_cam : MonoBehaviour
 					}
 				init_loading();
 				}
-				if(hit3.transform.name=="btn_lvl5")
+				if(levels_hit.transform.name=="btn_lvl5")
 				{
 					if(world==1)
 					{
@@ -337,7 +337,7 @@ public class Main_cam : MonoBehaviour
 					}
 				init_loading();
 				}
-				if(hit3.transform.name=="btn_lvl6")
+				if(levels_hit.transform.name=="btn_lvl6")
 				{
 					if(world==1)
 					{
@@ -362,12 +362,12 @@ public class Main_cam : MonoBehaviour
 		}
 		//maps - worlds
 		
-		Camera cam4 = GameObject.Find("UICamera2").camera;
-		RaycastHit hit4;
-		Ray ray4 = cam4.ScreenPointToRay(Input.mousePosition);
+		Camera maps_cam = GameObject.Find("UICamera2").camera;
+		RaycastHit maps_hit;
+		Ray maps_ray = maps_cam.ScreenPointToRay(Input.mousePosition);
 		if(Input.GetMouseButtonDown(0))
 		{
-			if(Physics.Raycast(ray4, out hit4))
+			if(Physics.Raycast(maps_ray, out maps_hit))
 			{
 			
 			// Worlds can be picked only on the maps view of the play screen. Picking one sets
@@ -375,26 +375,26 @@ public class Main_cam : MonoBehaviour
 			// world.
 			if(maps_view && cam_pos==2)
 			{
-				if(hit4.transform.name=="more_btn")
+				if(maps_hit.transform.name=="more_btn")
 				{
 					Application.OpenURL("http://www.sponsor.example/games/tags/3d?utm_source=flash_game&utm_medium=ingame_link&utm_campaign=MotoTrix_Sports_3D&utm_content=moregames");
 				}
-				if(hit4.transform.name=="map_1")
+				if(maps_hit.transform.name=="map_1")
 				{
 				world=1;
 				maps_fun();
 				}
-				if(hit4.transform.name=="map_2")
+				if(maps_hit.transform.name=="map_2")
 				{
 				world=2;
 				maps_fun();
 				}
-				if(hit4.transform.name=="map_3")
+				if(maps_hit.transform.name=="map_3")
 				{
 				world=3;
 				maps_fun();
 				}
-				if(hit4.transform.name=="map_4")
+				if(maps_hit.transform.name=="map_4")
 				{
 				world=4;
 				maps_fun();
